@@ -131,6 +131,7 @@ public class CarController : MonoBehaviour
 	void Start()
 	{
 		isAdShown = false;
+		CarObject = this;
 		LevelCompletePanel = GameObject.Find("LevelComplete");
 		LevelCompletePanel1 = GameObject.Find ("LevelComplete1");
 		LevelCompletePanel2 = GameObject.Find ("LevelComplete2");

@@ -572,7 +572,7 @@ public class CarControls : MonoBehaviour {
 		}
 		Wheel_TFL.transform.position = WheelPos;
 		
-		if(Physics.Raycast(Wheel_RR.transform.position,-Wheel_RR.transform.up,out Hit,Wheel_RR.radius + Wheel_FL.suspensionDistance))
+		if(Physics.Raycast(Wheel_RR.transform.position,-Wheel_RR.transform.up,out Hit,Wheel_RR.radius + Wheel_RR.suspensionDistance))
 		{
 			WheelPos = Hit.point + Wheel_RR.transform.up*Wheel_RR.radius;
 		}
