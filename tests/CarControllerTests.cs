@@ -261,8 +261,7 @@ public class CarControllerTests
 		Assert.Equal(1, PlayerPrefs.GetInt("BackFromGame"));
 		Assert.Equal(1, Time.timeScale);
 
-		truck.Back();
-		Assert.Equal(1, PlayerPrefs.GetInt("Just"));
+		BackToMenu(truck.Back);
 		Assert.Equal(50, PlayerPrefs.GetFloat("Level10Time"));
 		Assert.Null(GameObject.Find("Logo"));
 		Assert.Null(GameObject.Find("Buttons"));
@@ -270,9 +269,15 @@ public class CarControllerTests
 		truck.OnBack();
 		Assert.Equal(0, PlayerPrefs.GetInt("Just"));
 		Assert.False(truck.Panel3.activeSelf);
+		BackToMenu(truck.OnBack2);
+	}
+
+	static void BackToMenu(System.Action button)
+	{
 		PlayerPrefs.SetInt("BackFromGame", 0);
+		PlayerPrefs.SetInt("Just", 0);
 		Application.LoadLevel("");
-		truck.OnBack2();
+		button();
 		Assert.Equal("Mainn", Application.loadedLevelName);
 		Assert.Equal(1, PlayerPrefs.GetInt("BackFromGame"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Just"));
