@@ -61,14 +61,16 @@ public static class Scenes
 		}
 		foreach (string name in new[] { "LeftLight", "RightLight" })
 		{
-			parts[name] = new GameObject(name);
-			((GameObject)parts[name]).AddComponent<Renderer>();
+			GameObject light = new GameObject(name);
+			light.AddComponent<Renderer>();
+			parts[name] = light;
 		}
 		foreach (string name in new[] { "GearUp", "GearDown", "WT", "Logo", "Buttons", "TimeUp" })
 		{
 			parts[name] = new GameObject(name);
 		}
-		parts["LevelFailedPanel"] = new GameObject("LevelFailed");
+		GameObject failed = new GameObject("LevelFailed");
+		parts["LevelFailedPanel"] = failed;
 		parts["Clock"] = new GameObject("Time").AddComponent<Text>();
 		parts["DummyClock"] = new GameObject("DummyTime").AddComponent<Text>();
 		parts["Left"] = new Material();
@@ -101,7 +103,7 @@ public static class Scenes
 		view.AddComponent<CarCamera>().Car = truck.transform;
 		GameObject cargo = new GameObject("Cargo");
 		cargo.transform.position = new Vector3(0, 2, 0);
-		cargo.AddComponent<WoodFall>().LevelFailedPanel = (GameObject)parts["LevelFailedPanel"];
+		cargo.AddComponent<WoodFall>().LevelFailedPanel = failed;
 		return controller;
 	}
 
