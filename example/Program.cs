@@ -9,10 +9,8 @@ const float Step = 0.02f;
 MainMenu menu = Scenes.Mainn();
 Engine.Frame(Step);
 menu.Play();
-// The player picks level 1 on the level selection. No script handles that pick, so the host
-// saves it as the scene would.
-PlayerPrefs.SetInt("Ali", 1);
-PlayerPrefs.SetFloat("Time", PlayerPrefs.GetFloat("Level1Time"));
+// The player picks level 1 on the level selection.
+menu.PlayLevel(1);
 
 CarController truck = Scenes.SimpleTown<CarController>(1);
 Engine.Frame(Step);

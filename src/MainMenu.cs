@@ -17,4 +17,13 @@ public class MainMenu : MonoBehaviour
 		Logo.SetActive(false);
 		Buttons.SetActive(false);
 	}
+	// Called by each level button on the level selection with its level number.
+	public void PlayLevel(int level)
+	{
+		PlayerPrefs.SetInt("Ali",level);
+		string Level = level.ToString();
+		float LevelTime = PlayerPrefs.GetFloat ("Level" + Level + "Time");
+		PlayerPrefs.SetFloat("Time",LevelTime);
+		Application.LoadLevel("SimpleTown");
+	}
 }

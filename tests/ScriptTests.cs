@@ -183,7 +183,7 @@ public class ScriptTests
 	}
 
 	[Fact]
-	public void PlayStoresEachLevelsTimeAndHidesTheMenu()
+	public void PlayStoresEachLevelsTimeHidesTheMenuAndALevelButtonStartsThatLevel()
 	{
 		PlayerPrefs.DeleteAll();
 		MainMenu menu = Scenes.Mainn();
@@ -195,5 +195,9 @@ public class ScriptTests
 		}
 		Assert.Null(GameObject.Find("Logo"));
 		Assert.Null(GameObject.Find("Buttons"));
+		menu.PlayLevel(4);
+		Assert.Equal(4, PlayerPrefs.GetInt("Ali"));
+		Assert.Equal(50, PlayerPrefs.GetFloat("Time"));
+		Assert.Equal("SimpleTown", Application.loadedLevelName);
 	}
 }
