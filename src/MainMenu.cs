@@ -21,9 +21,7 @@ public class MainMenu : MonoBehaviour
 	public void PlayLevel(int level)
 	{
 		PlayerPrefs.SetInt("Ali",level);
-		string Level = level.ToString();
-		float LevelTime = PlayerPrefs.GetFloat ("Level" + Level + "Time");
-		PlayerPrefs.SetFloat("Time",LevelTime);
+		PlayerPrefs.SetFloat("Time",PlayerPrefs.GetFloat("Level"+level+"Time"));
 		Application.LoadLevel("SimpleTown");
 	}
 }

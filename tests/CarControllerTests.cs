@@ -5,8 +5,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Starts a level as a player reaches it: saved settings cleared, the level picked, the
-/// SimpleTown scene built as the example builds it and its first frame run.
+/// Starts a level as a player reaches it: saved settings cleared, the level picked on the menu,
+/// the SimpleTown scene built as the example builds it and its first frame run.
 /// </summary>
 static class Play
 {
@@ -16,8 +16,8 @@ static class Play
 	{
 		PlayerPrefs.DeleteAll();
 		AdsManager.Instance = new AdsManager();
-		PlayerPrefs.SetInt("Ali", level);
-		PlayerPrefs.SetFloat("Time", time);
+		PlayerPrefs.SetFloat("Level" + level + "Time", time);
+		new GameObject("Menu").AddComponent<MainMenu>().PlayLevel(level);
 	}
 
 	public static Controller Level<Controller>(int level = 1, float time = 50) where Controller : MonoBehaviour, new()
