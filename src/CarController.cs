@@ -233,8 +233,10 @@ public class CarController : MonoBehaviour
 	{
 		WheelFrictionCurve FC = Wheel_RL.forwardFriction;
 		FC.stiffness = CurrentForwardFriction;
+		Wheel_RL.forwardFriction = FC;
+		Wheel_RR.forwardFriction = FC;
 
-		WheelFrictionCurve SFC = Wheel_RR.forwardFriction;
+		WheelFrictionCurve SFC = Wheel_RR.sidewaysFriction;
 		SFC.stiffness = CurrentSidewayFriction;
 		Wheel_RL.sidewaysFriction = SFC;		
 		Wheel_RR.sidewaysFriction = SFC;	
@@ -243,10 +245,10 @@ public class CarController : MonoBehaviour
 	void EngineSound() //Method for the engine of the car and with the attribute of the rev of the engine firstly the value of speed is taken in the update statement.
 	{
 		i = 0;
-		while(i<GearRatio.Length)
+		while(i<GearRatio.Length-1)
 		{
 			// i stops at the first ratio above the current speed, which marks the band the speed
-			// falls in.
+			// falls in. A speed at or past the last ratio stays in the top band.
 			if(GearRatio[i]>CurrentSpeed)
 			{
 				break;
@@ -303,8 +305,8 @@ public class CarController : MonoBehaviour
 
 
 		BrakeLight ();
-		// R is raised only by Acceleration, so this runs once, on the first throttle input. The
-		// time that ran down before it is discarded by reloading "Time".
+		// R is raised only by Acceleration, so this runs once, on the first throttle input, and the
+		// clock runs down only from then.
 		if(R==1)
 		{
 			DummyTime.SetActive(false);
@@ -314,7 +316,8 @@ public class CarController : MonoBehaviour
 			R=R+1;
 		}
 
-		RemainingTime -= Time.deltaTime;
+		if(R>0)
+			RemainingTime -= Time.deltaTime;
 
 		// The cast truncates toward zero, so -0.9 gives 0. The level fails only once RemainingTime
 		// reaches -1, one second after the clock reads 0.
@@ -383,15 +386,15 @@ public class CarController : MonoBehaviour
 		}
 
 		// The parking box is x 18.5 to 20.75 and z -37.82 to -35.5, and the car must also be
-		// stopped. Update keeps running after timeScale is 0, so this block repeats every frame
-		// while the car stays inside.
+		// stopped and not crashed. Update keeps running after timeScale is 0, so this block repeats
+		// every frame while the car stays inside.
 		if (transform.position.x <= 20.75f)
 		{
 			if (transform.position.x >= 18.5f)
 			{
 				if (transform.position.z <= -35.5f)
 				{
-					if (transform.position.z >= -37.82 && CurrentSpeed == 0)
+					if (transform.position.z >= -37.82 && CurrentSpeed == 0 && Dead==false)
 					{
 						if(ali==10)
 						{
@@ -640,6 +643,12 @@ public class CarController : MonoBehaviour
 	public void BrakeExit()
 	{
 		bbb = false;
+		// The handbrake keeps its own lights on. In reverse, Blights turns them back on.
+		if(braked==false)
+		{
+			LeftLight.GetComponent<Renderer>().enabled = false;
+			RightLight.GetComponent<Renderer>().enabled = false;
+		}
 		Wheel_RL.brakeTorque = 0;
 		Wheel_RR.brakeTorque = 0;
 		CarBrakes.GetComponent<AudioSource>().Stop();

@@ -188,10 +188,12 @@ public class CarControls : MonoBehaviour {
 	{
 		WheelFrictionCurve wheelFriction = Wheel_RL.forwardFriction;
 		wheelFriction.stiffness = CurrentForwardFriction;
+		Wheel_RL.forwardFriction = wheelFriction;
+		Wheel_RR.forwardFriction = wheelFriction;
 		
-		// Both rear wheels share one sideways curve: rear-right's forward curve with its stiffness
+		// Both rear wheels share one sideways curve: rear-right's sideways curve with its stiffness
 		// set to CurrentSidewayFriction.
-		WheelFrictionCurve wheelFriction2 = Wheel_RR.forwardFriction;
+		WheelFrictionCurve wheelFriction2 = Wheel_RR.sidewaysFriction;
 		wheelFriction2.stiffness = CurrentSidewayFriction;
 		
 		Wheel_RL.sidewaysFriction = wheelFriction2;
@@ -199,8 +201,9 @@ public class CarControls : MonoBehaviour {
 		
 	}
 	void EngineSound(){
-		// Leaves the field i at the first gear threshold above the current speed.
-		for (i = 0; i < GearRatio.Length; i++)
+		// Leaves the field i at the first gear threshold above the current speed, or at the last
+		// one when the speed is at or past it.
+		for (i = 0; i < GearRatio.Length - 1; i++)
 		{
 			if(GearRatio[i] > CurrentSpeed)
 			{
@@ -272,7 +275,7 @@ public class CarControls : MonoBehaviour {
 			#endregion
 			// R is counted up by Acceleration. At the first throttle call the live clock replaces
 			// the dummy one, and the time is reloaded from PlayerPrefs. The R++ keeps this block
-			// to a single run.
+			// to a single run. Before it the clock does not run.
 			if(R==1)
 			{
 				DummyTime.SetActive(false);
@@ -282,7 +285,8 @@ public class CarControls : MonoBehaviour {
 				R++;
 			}
 			
-			RemainingTime-=Time.deltaTime;
+			if(R>0)
+				RemainingTime-=Time.deltaTime;
 			int l=(int)RemainingTime;
 			Clock.text="Time: "+l.ToString();
 					
@@ -325,8 +329,8 @@ public class CarControls : MonoBehaviour {
 		 	resume=false;
 		}
 		 
-		// Completion needs the car inside x 20..22 with a rounded speed of 0.
-		if(transform.position.x<=22 && transform.position.x>=20 && CurrentSpeed==0  )
+		// Completion needs the car inside x 20..22 with a rounded speed of 0, and not crashed.
+		if(transform.position.x<=22 && transform.position.x>=20 && CurrentSpeed==0 && !Dead )
 		{
 			LevelCompletePanel.SetActive(true);
 			Panel1.SetActive(false);
@@ -344,7 +348,7 @@ public class CarControls : MonoBehaviour {
 		// ALI[0] is the starting point. Obj must have an entry for every checkpoint trigger.
 		if(Other.gameObject.name!="SideLeft"&&Other.gameObject.name!="SideRight")
 		{
-			if(!Obj[j])
+			if(j<Obj.Length && !Obj[j])
 			{
 				Obj[j]=true;
 				Current=ALI[j];
@@ -532,6 +536,12 @@ public class CarControls : MonoBehaviour {
  
     public void BrakeExit() {
 		bbb=false;
+		// The handbrake keeps its own lights on. In reverse, Blights turns them back on.
+		if(!braked)
+		{
+			LeftLight.renderer.enabled = false;
+			RightLight.renderer.enabled = false;
+		}
 		
         Wheel_RL.brakeTorque = 0;
         Wheel_RR.brakeTorque = 0;

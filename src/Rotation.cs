@@ -10,10 +10,10 @@ public class Rotation : MonoBehaviour {
 	 void Update (){
 		if(Input.touchCount >0){
 			if(Input.GetTouch(0).phase == TouchPhase.Began){
-				startX = Input.GetTouch(0).deltaPosition.x;
+				startX = Input.GetTouch(0).position.x;
 			}
 			if(Input.GetTouch(0).phase == TouchPhase.Ended){
-				endX = Input.GetTouch(0).deltaPosition.x;   
+				endX = Input.GetTouch(0).position.x;   
 			}
 			
 			// Diff persists after release and holds the direction until the next touch.

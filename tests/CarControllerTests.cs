@@ -93,6 +93,7 @@ public class CarControllerTests
 
 		truck.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 5);
 		truck.HandBrake(true);
+		Assert.Equal(0.04f, truck.Wheel_RR.forwardFriction.stiffness);
 		Assert.Equal(0.08f, truck.Wheel_RL.sidewaysFriction.stiffness);
 		Assert.Equal(50, truck.Wheel_FL.brakeTorque);
 		Assert.True(light.enabled);
@@ -133,6 +134,7 @@ public class CarControllerTests
 	[InlineData(250, false, 1.5f)]
 	[InlineData(0, false, 0.5f)]
 	[InlineData(250, true, 1f)]
+	[InlineData(850, false, 2.1f)]
 	public void EnginePitchRisesThroughEachGearBand(float rpm, bool reverse, float pitch)
 	{
 		CarController truck = Play.Level<CarController>();
@@ -201,7 +203,7 @@ public class CarControllerTests
 		string[] panels = { "LevelComplete1", "LevelComplete2", "LevelComplete3", "LevelComplete101", "LevelComplete102", "LevelComplete103" };
 		Assert.Equal(new[] { panel }, panels.Where(name => GameObject.Find(name) != null));
 		Assert.Equal(1, PlayerPrefs.GetInt("Complete" + level + "Value"));
-		Assert.Equal(time - 0.04f + 1, PlayerPrefs.GetFloat("TimeLeft" + level), 3);
+		Assert.Equal(time + 1, PlayerPrefs.GetFloat("TimeLeft" + level), 3);
 		Play.Run(1.1f);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(1, AdsManager.Instance.Interstitials);

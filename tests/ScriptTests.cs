@@ -23,6 +23,9 @@ public class ScriptTests
 		Assert.Equal(20, truck.Wheel_RL.motorTorque);
 		truck.GearOn();
 		Assert.Equal(-20, truck.Wheel_RR.motorTorque);
+		truck.Wheel_RL.rpm = 850;
+		Engine.Frame(Play.Step);
+		Assert.Equal(1, truck.GetComponent<AudioSource>().pitch);
 
 		Play.Hit(truck, "SideLeft", "OnTriggerEnter");
 		Play.Hit(truck, "SideRight", "OnTriggerEnter");
@@ -55,6 +58,7 @@ public class ScriptTests
 		truck = Play.Level<CarControls>(1, 1.5f);
 		// This controller's scene keeps TimeUp hidden; its Start does not hide it.
 		truck.TimeUp.SetActive(false);
+		truck.Acceleration(true);
 		Play.Run(0.4f);
 		Assert.False(truck.TimeUp.activeSelf);
 		Play.Run(0.2f);
@@ -168,9 +172,9 @@ public class ScriptTests
 		rotation.transform.position = new Vector3(0, 0, -10);
 		Engine.Frame(0.5f);
 		Assert.True(rotation.transform.position.x < 0);
-		Input.touches.Add(new Touch { phase = TouchPhase.Began });
+		Input.touches.Add(new Touch { phase = TouchPhase.Began, position = new Vector2 { x = 100 } });
 		Engine.Frame(Play.Step);
-		Input.touches.Add(new Touch { phase = TouchPhase.Ended, deltaPosition = new Vector2 { x = 30 } });
+		Input.touches.Add(new Touch { phase = TouchPhase.Ended, position = new Vector2 { x = 130 } });
 		Engine.Frame(1);
 		Assert.True(rotation.transform.position.x > 0);
 

@@ -42,7 +42,7 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public TouchPhase phase;
-		public Vector2 deltaPosition;
+		public Vector2 position;
 	}
 
 	public static class Input
