@@ -81,7 +81,7 @@ public class CarCamera : MonoBehaviour {
 		float wantedHeight = Car.position.y + height ; //Where camera should be
 		
 		float currentRotationAngle = transform.eulerAngles.y; //Where the camera is
-		float Height =transform.position .y; //Where the camera is
+		float currentHeight =transform.position .y; //Where the camera is
 		
 		//Lerp the camera to wanted position
 		currentRotationAngle = Mathf.LerpAngle (currentRotationAngle,
@@ -89,7 +89,7 @@ public class CarCamera : MonoBehaviour {
             RotationDamping*Time.deltaTime);
 		// Damping times deltaTime is the share of the gap closed per frame; HeightDamping 2 at 60
 		// fps closes about 3 percent.
-		Height = Mathf.Lerp (Height , wantedHeight,HeightDamping*Time.deltaTime);
+		currentHeight = Mathf.Lerp (currentHeight , wantedHeight,HeightDamping*Time.deltaTime);
 		
 		// Convert the angle into a rotation
 		var CurrentRotation = Quaternion.Euler (0, currentRotationAngle, 0);
@@ -100,7 +100,7 @@ public class CarCamera : MonoBehaviour {
 		transform.position -= CurrentRotation * Vector3.forward * distance;
 		
 		// Set the height of the camera
-		Vector3 Temp = new Vector3 (transform.position.x, Height, transform.position.z);
+		Vector3 Temp = new Vector3 (transform.position.x, currentHeight, transform.position.z);
 		transform.position = Temp;
 		
 		//Look at the Car

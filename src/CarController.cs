@@ -300,8 +300,8 @@ public class CarController : MonoBehaviour
 		WheelPosition();
 		//this method will give the wheels its movement and with it the model will add up		
 
-		float SpeedRaito = GetComponent<Rigidbody>().velocity.magnitude/LowestSteerAtSpeed;
-		CurrentAngle = Mathf.Lerp(LowSpeedAngle,HighSpeedAngle,SpeedRaito);
+		float SpeedRatio = GetComponent<Rigidbody>().velocity.magnitude/LowestSteerAtSpeed;
+		CurrentAngle = Mathf.Lerp(LowSpeedAngle,HighSpeedAngle,SpeedRatio);
 
 
 		BrakeLight ();
@@ -321,11 +321,11 @@ public class CarController : MonoBehaviour
 
 		// The cast truncates toward zero, so -0.9 gives 0. The level fails only once RemainingTime
 		// reaches -1, one second after the clock reads 0.
-		int Minutes = (int)RemainingTime;
-		Clock.text = "Time: " + Minutes.ToString();
+		int Seconds = (int)RemainingTime;
+		Clock.text = "Time: " + Seconds.ToString();
 		// This runs every physics step until ForTimeUpSound sets timeScale to 0, so each step
 		// queues another Invoke. isAdShown keeps the ads to a single showing.
-		if (Minutes < 0)
+		if (Seconds < 0)
 		{
 			Death=1;
 			LevelCompleteValue=0;
@@ -561,9 +561,9 @@ public class CarController : MonoBehaviour
 		}
 	}
 	
-	public void HandBrake (bool flag3)
+	public void HandBrake (bool flag)
 	{
-		if(flag3==true)
+		if(flag==true)
 		{
 			braked=true;
 		}

@@ -159,7 +159,7 @@ public class CarControls : MonoBehaviour {
 		
 		
 		AudioListener.volume=1;
-		int l=PlayerPrefs.GetInt("Ali");
+		int level=PlayerPrefs.GetInt("Ali");
 		// Time.timeScale is global and survives scene loads, so it is reset here, in Restart and
 		// in OnMenu.
 		Time.timeScale=1;
@@ -168,11 +168,11 @@ public class CarControls : MonoBehaviour {
 		
 		// The spawn point comes from the saved "Ali" index. If that object is missing, Find
 		// returns null and the next lines throw.
-		GameObject TheFinalTransform=GameObject.Find("CargoTransform"+l);
+		GameObject Cargo=GameObject.Find("CargoTransform"+level);
 		
-		transform.rotation=TheFinalTransform.transform.rotation;
-		transform.position=TheFinalTransform.transform.position;
-		transform.localScale=TheFinalTransform.transform.localScale;
+		transform.rotation=Cargo.transform.rotation;
+		transform.position=Cargo.transform.position;
+		transform.localScale=Cargo.transform.localScale;
 		
 	}
 	
@@ -260,12 +260,12 @@ public class CarControls : MonoBehaviour {
 			
 			#region Turn The Vehicle
 			
-			float p = rigidbody.velocity.magnitude/LowestSteerAtSpeed;
+			float SpeedRatio = rigidbody.velocity.magnitude/LowestSteerAtSpeed;
 			
-			// Lerp clamps p to 0..1, so the angle stays at HighSpeedAngle at or above
+			// Lerp clamps SpeedRatio to 0..1, so the angle stays at HighSpeedAngle at or above
 			// LowestSteerAtSpeed. Example: 25/50 gives 0.5, which gives 6 with the defaults 2 and
 			// 10.
-			CurrentAngle = Mathf.Lerp(LowSpeedAngle,HighSpeedAngle,p);
+			CurrentAngle = Mathf.Lerp(LowSpeedAngle,HighSpeedAngle,SpeedRatio);
 			
 			#endregion
 			#region Car Brake Light
@@ -287,12 +287,12 @@ public class CarControls : MonoBehaviour {
 			
 			if(R>0)
 				RemainingTime-=Time.deltaTime;
-			int l=(int)RemainingTime;
-			Clock.text="Time: "+l.ToString();
+			int Seconds=(int)RemainingTime;
+			Clock.text="Time: "+Seconds.ToString();
 					
 			// The cast truncates, so time runs out once less than one second is left. A timeScale
 			// of 0 stops FixedUpdate, so this block does not run again.
-			if(l==0)
+			if(Seconds==0)
 			{
 				TimeUp.SetActive(true);
 				int i=0;
@@ -442,11 +442,11 @@ public class CarControls : MonoBehaviour {
 		}
 	}
 	
-	public void HandBrake(bool flag3)
+	public void HandBrake(bool flag)
 	{
 		 
 		
-		if(flag3)
+		if(flag)
 		{
 			braked = true;
 			
