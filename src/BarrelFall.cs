@@ -36,8 +36,7 @@ public class BarrelFall : MonoBehaviour {
 			// to 0.
 			Invoke("Stop",0.75f);	
 			Cargo.audio.Stop();
-			int x=0;
-			PlayerPrefs.SetInt("Steer",x);
+			PlayerPrefs.SetInt("Steer",0);
 			Panel1.SetActive(false);
 			ali = PlayerPrefs.GetInt ("Ali");
 			PlayerPrefs.SetInt("Death"+ali, 1);

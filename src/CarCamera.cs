@@ -100,8 +100,7 @@ public class CarCamera : MonoBehaviour {
 		transform.position -= CurrentRotation * Vector3.forward * distance;
 		
 		// Set the height of the camera
-		Vector3 Temp = new Vector3 (transform.position.x, currentHeight, transform.position.z);
-		transform.position = Temp;
+		transform.position = new Vector3 (transform.position.x, currentHeight, transform.position.z);
 		
 		//Look at the Car
 		transform.LookAt (Car);

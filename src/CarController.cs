@@ -170,8 +170,7 @@ public class CarController : MonoBehaviour
 		RemainingTime=PlayerPrefs.GetFloat("Time");
 		// Before the first throttle, the placeholder clock shows one second less than the level
 		// time.
-		float Time1 = RemainingTime - 1;
-		DummyClock.text = "Time:" +Time1;
+		DummyClock.text = "Time:" + (RemainingTime - 1);
 		TimeUpSound = GameObject.Find("TimeUpSound");
 
 		Steer = 1;
@@ -336,8 +335,7 @@ public class CarController : MonoBehaviour
 			GetComponent<AudioSource>().Stop();
 			TimeUpSound.GetComponent<AudioSource>().Play();
 			TimeUp.SetActive(true);
-			int j = 0;
-			PlayerPrefs.SetInt("Steer",j);
+			PlayerPrefs.SetInt("Steer",0);
 			Invoke("ForTimeUpSound",1f);
 			Panel1.SetActive (false);
 
@@ -456,10 +454,9 @@ public class CarController : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("Ali",ali+1);
 		int level = ali+1;
-		string Level = level.ToString();
 		// PlayerPrefs.GetFloat returns 0 for a missing key, so a level without "LevelNTime" starts
 		// at 0 and fails about a second later.
-		float LevelTime = PlayerPrefs.GetFloat ("Level" + Level + "Time");
+		float LevelTime = PlayerPrefs.GetFloat ("Level" + level + "Time");
 		PlayerPrefs.SetFloat("Time",LevelTime);
 		// Time.timeScale carries across scene loads, so a level reached while frozen needs Start
 		// to set it back to 1.
@@ -506,8 +503,7 @@ public class CarController : MonoBehaviour
 	/// </summary>
 	void OnComplete()
 	{
-		int j=0;
-		PlayerPrefs.SetInt("Steer",j);
+		PlayerPrefs.SetInt("Steer",0);
 		GetComponent<AudioSource>().Stop ();
 		Time.timeScale = 0;
 	}

@@ -133,8 +133,7 @@ public class CarControls : MonoBehaviour {
 		DummyTime=GameObject.Find("DummyTime");
 		RemainingTime=PlayerPrefs.GetFloat("Time");
 		// Example: a stored time of 60 shows as "Time:59".
-		float p=RemainingTime-1;
-		DummyClock.text="Time:"+p;
+		DummyClock.text="Time:"+(RemainingTime-1);
 		Steer=1;
 		PlayerPrefs.SetInt("Steer",Steer);
 		CarBrakes=GameObject.Find("CarBrakes");
@@ -295,8 +294,7 @@ public class CarControls : MonoBehaviour {
 			if(Seconds==0)
 			{
 				TimeUp.SetActive(true);
-				int i=0;
-				PlayerPrefs.SetInt("Steer",i);
+				PlayerPrefs.SetInt("Steer",0);
 				Time.timeScale=0;
 				Panel1.SetActive(false);
 			}
@@ -381,8 +379,7 @@ public class CarControls : MonoBehaviour {
 	}
 	void OnComplete()
 	{
-		int j=0;
-		PlayerPrefs.SetInt("Steer",j);
+		PlayerPrefs.SetInt("Steer",0);
 		audio.Stop();
 		Time.timeScale=0;
 	}

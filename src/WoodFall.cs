@@ -28,8 +28,7 @@ public class WoodFall : MonoBehaviour {
 			LevelFailedPanel.SetActive (true);
 			Invoke ("Stop", .75f);
 			Cargo.audio.Stop ();
-			int a=0;
-			PlayerPrefs.SetInt ("Steer",a);
+			PlayerPrefs.SetInt ("Steer",0);
 			Panel1.SetActive (false);
 			ali = PlayerPrefs.GetInt ("Ali");
 			PlayerPrefs.SetInt ("Death" + ali, 1);
