@@ -95,7 +95,6 @@ public class StarScript1 : MonoBehaviour
 		public void Escape()
 	{
 		//Set the stars visible
-        string Record = PlayerPrefs.GetString("Record10");
         int level1Highest = PlayerPrefs.GetInt("Highest1");
         int level1Higher = PlayerPrefs.GetInt("Higher1");
         int level1High = PlayerPrefs.GetInt("High1");

@@ -84,7 +84,6 @@ public class StarScript10 : MonoBehaviour
     /// </summary>
     public void Escape()
     {
-        string StoreValue = PlayerPrefs.GetString("Record10");
         int HighestValue = PlayerPrefs.GetInt("Highest10");
         int HigherValue = PlayerPrefs.GetInt("Higher10");
         int HighValue = PlayerPrefs.GetInt("High10");

@@ -101,7 +101,6 @@ public class StarScript2 : MonoBehaviour
     public void Escape()
     {
         // Escape runs every frame and shows at most one of the three star objects.
-        string StoreValue = PlayerPrefs.GetString("Record10");
         int HighestValue = PlayerPrefs.GetInt("Highest2");
         int HigherValue = PlayerPrefs.GetInt("Higher2");
         int HighValue = PlayerPrefs.GetInt("High2");

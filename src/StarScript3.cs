@@ -101,7 +101,6 @@ public class StarScript3 : MonoBehaviour
     /// </summary>
     public void Escape()
     {
-        string StoreValue = PlayerPrefs.GetString("Record10");
         int HighestValue = PlayerPrefs.GetInt("Highest3");
         int HigherValue = PlayerPrefs.GetInt("Higher3");
         int HighValue = PlayerPrefs.GetInt("High3");

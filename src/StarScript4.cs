@@ -106,7 +106,6 @@ public class StarScript4 : MonoBehaviour
     /// </summary>
     public void Escape()
     {
-        string StoreValue = PlayerPrefs.GetString("Record4");
         int HighestValue = PlayerPrefs.GetInt("Highest4");
         int HigherValue = PlayerPrefs.GetInt("Higher4");
         int HighValue = PlayerPrefs.GetInt("High4");

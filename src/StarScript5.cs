@@ -94,7 +94,6 @@ public class StarScript5 : MonoBehaviour
 					public void Escape()
 	{
         //Set the stars visible
-        string Record = PlayerPrefs.GetString("Record10");
         int level5Highest = PlayerPrefs.GetInt("Highest5");
         int level5Higher = PlayerPrefs.GetInt("Higher5");
         int level5High = PlayerPrefs.GetInt("High5");

@@ -89,7 +89,6 @@ public class StarScript6 : MonoBehaviour
 					public void Escape()
 	{
         //Set the stars visible
-        string Record = PlayerPrefs.GetString("Record10");
         int level6Highest = PlayerPrefs.GetInt("Highest6");
         int level6Higher = PlayerPrefs.GetInt("Higher6");
         int level6High = PlayerPrefs.GetInt("High6");

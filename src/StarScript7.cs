@@ -96,7 +96,6 @@ public class StarScript7 : MonoBehaviour
 					public void Escape()
 	{
         //Set the stars visible
-        string Record = PlayerPrefs.GetString("Record10");
         int level7Highest = PlayerPrefs.GetInt("Highest7");
         int level7Higher = PlayerPrefs.GetInt("Higher7");
         int level7High = PlayerPrefs.GetInt("High7");

@@ -92,7 +92,6 @@ public class StarScript8 : MonoBehaviour
 					public void Escape()
 	{
         //Set the stars visible
-        string Record = PlayerPrefs.GetString("Record10");
         int level8Highest = PlayerPrefs.GetInt("Highest8");
         int level8Higher = PlayerPrefs.GetInt("Higher8");
         int level8High = PlayerPrefs.GetInt("High8");

@@ -93,7 +93,6 @@ public class StarScript9 : MonoBehaviour
 					public void Escape()
 	{
         //Set the stars visible
-        string Record = PlayerPrefs.GetString("Record10");
         int level9Highest = PlayerPrefs.GetInt("Highest9");
         int level9Higher = PlayerPrefs.GetInt("Higher9");
         int level9High = PlayerPrefs.GetInt("High9");
